@@ -114,15 +114,13 @@ public class ItemManager : MonoBehaviour
                 countDisplay.text = count.ToString("#,###0") + " / " + maxCount.ToString("#,###0");
             }
             // These tallies use their own tests, and they read count after the branches above have
-            // changed it. A roll below both rates counts a birth and a death while count stays the
-            // same.
+            // changed it. A death is counted once, in the branch above that lowered count.
             if (goodRand < birthRate && count < maxCount) 
             {
                 animalsBorn++;
             }
             if (goodRand < deathRate && count > 0)
             {
-                animalsDead++;
                 StartCoroutine(textColorChanger.textColorChangerDead());
                 // While rare animal 8 is unlocked, every roll below deathRate pays out based on
                 // the price without the buy multiplier.

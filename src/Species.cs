@@ -321,8 +321,8 @@ public class Species : MonoBehaviour
 		}
 		
 		
-		// Each call starts another loop; the StopCoroutine calls elsewhere pass "StatsUpdate",
-		// which is not the name of this coroutine.
+		// The running loop is stopped first, so only one loop redraws the stats.
+		StopCoroutine("UpdateFunction");
 		StartCoroutine("UpdateFunction");
 	}
 	
@@ -391,7 +391,6 @@ public class Species : MonoBehaviour
 		if(speciesUnlocked[AnimalUpgradeSelector.toolTipInt,IntSelect.speciesInt] == true || IntSelect.speciesInt == 0)
 		{
 			animalSpeciesInt[AnimalUpgradeSelector.toolTipInt] = IntSelect.speciesInt;
-			StopCoroutine("StatsUpdate");
 			SpeciesPanelUpdate();
 		
 		//FOLLOWING IS FOR UPDATING THE LITTLE ANIMATOR IN THE SUMMARY PANEL!			
@@ -498,7 +497,6 @@ public class Species : MonoBehaviour
 			CalculateSingleSpeciesBonus();
 			animal[toolTip].MatingSpeedCalc();
 			uiManager.SpeciesUnlockPanelClose();
-			StopCoroutine("StatsUpdate");
 			SpeciesPanelUpdate();
 			uiUpdates.ReplaceBGAnimatorsSpecies();
 			// Kept in step with CalculateTotalSpeciesUnlocked. A tier that is already unlocked is
@@ -616,7 +614,6 @@ public class Species : MonoBehaviour
 		speciesUnlockedCountTotal ++;
 		CalculateSingleSpeciesBonus();
 		animal[0].MatingSpeedCalc();
-		StopCoroutine("StatsUpdate");
 		SpeciesPanelUpdate();
 	}
 	
@@ -624,10 +621,12 @@ public class Species : MonoBehaviour
 	{
 		stats.speciesPackPurchasedBool = true;
 		// These three grants match the exceptions in SpeciesPanelUpdate and SwitchSpecies. The
-		// bonus totals are not recalculated here.
+		// bonus totals and the unlocked count are recalculated as Start does.
 		speciesUnlocked[0,2] = true;
 		speciesUnlocked[6,3] = true;
 		speciesUnlocked[16,2] = true;
+		CalculateAllSpeciesBonuses();
+		CalculateTotalSpeciesUnlocked();
 		Money.science = Money.science + 200;
 		money.GemUpdate();
 		

@@ -211,13 +211,11 @@ public class Trader : MonoBehaviour {
 			tradePanel1.SetActive (true);
 		}
 
-		// tradeUnlock2 is a GameObject, so this part of the test is its Unity null/destroyed
-		// check, not the unlocked flag.
-		if (tradeUnlock2 && tradeActive2) {
+		if (trade2Unlocked && tradeActive2) {
 			tradePanel2.SetActive (true);
 		}
 
-		if (tradeUnlock3 && tradeActive3) {
+		if (trade3Unlocked && tradeActive3) {
 			tradePanel3.SetActive (true);
 		}
 
@@ -527,10 +525,9 @@ public class Trader : MonoBehaviour {
 					cashButton1.interactable = true;
 				}
 
-				// NewTrade1 returns without rolling while tradeTimerActive1 is still true. The
-				// flag is cleared only after this call.
-				NewTrade1 ();
+				// The flag is cleared first, since NewTrade1 rolls nothing while it is set.
 				tradeTimerActive1 = false;
+				NewTrade1 ();
 				yield break;
 			}
 
@@ -564,8 +561,8 @@ public class Trader : MonoBehaviour {
 					cashButton2.interactable = true;
 				}
 
-				NewTrade2 ();
 				tradeTimerActive2 = false;
+				NewTrade2 ();
 				yield break;
 			}
 
@@ -599,8 +596,8 @@ public class Trader : MonoBehaviour {
 					cashButton3.interactable = true;
 				}
 
-				NewTrade3 ();
 				tradeTimerActive3 = false;
+				NewTrade3 ();
 				yield break;
 			}
 
@@ -778,25 +775,24 @@ public class Trader : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The price check uses a strict greater-than, while the button in TradeUIUpdatesOnce enables
-	/// at exactly 1,000,000.
+	/// The price check pays at exactly 1,000,000, where the button in TradeUIUpdatesOnce enables.
 	/// </summary>
 	public void UnlockTrade2() {
-		if (Money.cash > 1000000) {
+		if (Money.cash >= 1000000) {
 			Money.cash -= 1000000;
 			tradeUnlock2.SetActive (false);
 			trade2Unlocked = true;
-			tradePanel3.SetActive (true);
+			tradePanel2.SetActive (true);
 			NewTrade2 ();
 			TradeUIUpdatesOnce ();
 		}
 	}
 
 	/// <summary>
-	/// The price check requires more than one billion cash.
+	/// The price check requires at least one billion cash.
 	/// </summary>
 	public void UnlockTrade3() {
-		if (Money.cash > 1000000000) {
+		if (Money.cash >= 1000000000) {
 			Money.cash -= 1000000000;
 			tradeUnlock3.SetActive (false);
 			trade3Unlocked = true;

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class UpgradeManager2 : MonoBehaviour
+{
+    public void UpdateUpgradePanelStop()
+    {
+        StopCoroutine("UpdateUpgradePanel");
+    }
+}
