@@ -607,6 +607,8 @@ public class Species : MonoBehaviour
 	public IEnumerator TutorialFunction()
 	{
 		yield return new WaitForSeconds(1f);
+		// The redraw below starts this again while the tutorial runs; the tier is granted once.
+		if(speciesUnlocked[0,1] == true) yield break;
 		// Selects the rare tier so the bonus and analytics paths see tier 1.
 		IntSelect.speciesInt = 1;
 		// Grants the rare tier for free, without the gem cost that SpeciesUnlock charges.

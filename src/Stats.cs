@@ -245,7 +245,7 @@ public class Stats : MonoBehaviour
 
     public void AnimalsSoldSellZooCalc()
     {
-        animalsSold = 0;
+        animalsSold = animalsBought = animalsBorn = animalsDead = 0;
 
         for (i = 0; i <= Stats.speciesOwned - 1; i++)
         {

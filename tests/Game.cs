@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -23,6 +24,7 @@ public class Game
 
     public Game(int seed = 1)
     {
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         foreach (var field in initial) field.Key.SetValue(null, field.Value);
         UnityEngine.Random.InitState(seed);
         Console.SetOut(log);
