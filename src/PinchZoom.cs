@@ -69,13 +69,13 @@ public class PinchZoom : MonoBehaviour {
 			{
 				// Only x is tested because x and y always change together. A scale can rest
 				// between 1.2 and 1.3, but a dip below 1.2 jumps to 1.3.
-				zooScrollRectTransform.localScale = new Vector3(1.3f, 1.3f);
+				zooScrollRectTransform.localScale = new Vector3(1.3f, 1.3f, 1f);
 			}
 			// Keep the scale from going above the maximum.
 			if (zooScrollRectTransform.localScale.x > 3.5f)
 			{
 				// 3.5 is a hard cap, clamped exactly.
-				zooScrollRectTransform.localScale = new Vector3(3.5f, 3.5f);
+				zooScrollRectTransform.localScale = new Vector3(3.5f, 3.5f, 1f);
 			}
 		}
 	}

@@ -480,18 +480,18 @@ public class Trader : MonoBehaviour {
 	/// </summary>
 	public void TradeRenewChecker() {
 		if (DateTime.Now > tradeStartTime1 && tradeTimerActive1 && tradePostOpen) {
-			NewTrade1 ();
 			tradeTimerActive1 = false;
+			NewTrade1 ();
 		}
 
 		if (DateTime.Now > tradeStartTime2 && tradeTimerActive2 && trade2Unlocked) {
-			NewTrade2 ();
 			tradeTimerActive2 = false;
+			NewTrade2 ();
 		}
 
 		if (DateTime.Now > tradeStartTime3 && tradeTimerActive3 && trade3Unlocked) {
-			NewTrade3 ();
 			tradeTimerActive3 = false;
+			NewTrade3 ();
 		}
 	}
 

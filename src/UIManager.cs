@@ -605,6 +605,8 @@ public class UIManager : MonoBehaviour {
 	    } else if (gemStoreOpen) {
 		    gemStoreOpen = false;
 		    gemStorePanel1.SetActive(false);
+		    gemsBoughtFromSpeciesPanelBool = false;
+		    gemsBoughtFromNotEnoughGemsPanelBool = false;
 		    backButtonBool = false;
 		    events.removeAdsButtonUsed = false;
 	    } else if (upgradesOpen) {

@@ -253,10 +253,12 @@ public class AnimalsTests
         Assert.False(pinch.zooScrollRect.enabled);
         game.Wait(2);
         Assert.Equal(3.5f, view.localScale.x);
+        Assert.Equal(1f, view.localScale.z);
         view.localScale = new Vector3(1.25f, 1.25f);
         Input.SetTouches(Finger(100, 10), Finger(200, -10));
         game.Wait(0.05f);
         Assert.Equal(1.3f, view.localScale.x);
+        Assert.Equal(1f, view.localScale.z);
         Input.SetTouches();
         Assert.False(pinch.zooScrollRect.enabled);
         game.Wait(0.2f);
