@@ -283,7 +283,7 @@ public class Stats : MonoBehaviour
             totalAnimals = animalCounts.Sum();
             animalValue[i] = animal[i].count * (animal[i].sellPrice / BuyMultiplier.buyMultiplier);
             totalAnimalValue = animalValue.Sum();
-            totalZooValue = (float)(totalAnimalValue + Money.cash + improvementMoneySpent + upgradeMoneySpent);
+            totalZooValue = totalAnimalValue + Money.cash + improvementMoneySpent + upgradeMoneySpent;
         }
     }
 
@@ -533,7 +533,7 @@ public class Stats : MonoBehaviour
 
             for (i = 0; i <= Stats.speciesOwned - 1; i++)
             {
-                popPerSecStat[i] = ((float)animal[i].birthRate / 100) - ((float)animal[i].deathRate / 100);
+                popPerSecStat[i] = (animal[i].birthRate / 100) - (animal[i].deathRate / 100);
                 incomePerSecAnimal[i] = popPerSecStat[i] * (animal[i].sellPrice / BuyMultiplier.buyMultiplier);
                 incomePerSecAnimalTotal = incomePerSecAnimal.Sum();
                 animalCounts[i] = animal[i].count;
@@ -583,7 +583,7 @@ public class Stats : MonoBehaviour
                 }
             }
 
-            totalZooValue = (float)(totalAnimalValue + Money.cash + improvementMoneySpent + upgradeMoneySpent);
+            totalZooValue = totalAnimalValue + Money.cash + improvementMoneySpent + upgradeMoneySpent;
 
             if (animal[0].matingSpeed == 1)
             {
@@ -591,7 +591,7 @@ public class Stats : MonoBehaviour
             }
             else
             {
-                matingRateDisplay.text = "Mating Rate: " + (1 / (float)animal[0].matingSpeedVisible).ToString("f2") + " / sec";
+                matingRateDisplay.text = "Mating Rate: " + (1 / animal[0].matingSpeedVisible).ToString("f2") + " / sec";
             }
 
             totalZooValueDisplay.text = "Total Zoo Value: $ " + NumberConverter.Instance.GetNumberIntoString(totalZooValue);
