@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.UI;
 
 public class OpenZoo : MonoBehaviour {
 
@@ -49,7 +48,7 @@ public class OpenZoo : MonoBehaviour {
             Help.nextCommentTime = DateTime.Now;
             help.HelpCommentTimerStart();
             help.OpenZooHelp();
-            uiManager.bottomPanelButtonImage[1].GetComponent<Image>().color = uiManager.orangeColor;
+            uiManager.bottomPanelButtonImage[1].color = uiManager.orangeColor;
             uiUpdates.ZooGateOpenClose();
             stats.OpenZooAnalytic();
         }
