@@ -295,8 +295,7 @@ public class Stats : MonoBehaviour
         {
             for (int i = 0; i <= zoosSold - 1; i++)
             {
-                double oldZooValues = pastZooValue[i];
-                combinedZoosValue += oldZooValues;
+                combinedZoosValue += pastZooValue[i];
 
             }
         }
@@ -304,8 +303,7 @@ public class Stats : MonoBehaviour
         {
             for (int i = 0; i <= 199; i++)
             {
-                double oldZooValues = pastZooValue[i];
-                combinedZoosValue += oldZooValues;
+                combinedZoosValue += pastZooValue[i];
 
             }
         }
@@ -745,14 +743,11 @@ public class Stats : MonoBehaviour
         timeUntilNextGemSeconds = timeUntilNextGem.TotalSeconds;
         StartCoroutine("CthulhuGemUpdate");
 
-        string EventCreationName;
-        EventCreationName = "Cthulhu Start";
-
         var eventCategoryVar = new Dictionary<string, object>();
         eventCategoryVar.Add("Total Game Time", currentZooAge);
         eventCategoryVar.Add("Total Game Hours", currentZooAge.TotalHours);
 
-        Analytics.CustomEvent(EventCreationName, eventCategoryVar);
+        Analytics.CustomEvent("Cthulhu Start", eventCategoryVar);
 
     }
     public void StartCthulhu2()
@@ -853,8 +848,7 @@ public class Stats : MonoBehaviour
 
         
 
-        Vector3 temp = new Vector3(1+(level*0.1f), 1 + (level * 0.1f), 1);
-        cthulhuTransform[cthulhuImageNumber].localScale = temp;
+        cthulhuTransform[cthulhuImageNumber].localScale = new Vector3(1+(level*0.1f), 1 + (level * 0.1f), 1);
 
         gemTimeEnd = gemTimeEnd.AddSeconds(-gemProductionRate);
 
@@ -923,8 +917,7 @@ public class Stats : MonoBehaviour
 
 
         CthulhuLevelSettings();
-        Vector3 temp = new Vector3(1 + (level * 0.1f), 1 + (level * 0.1f), 1);
-        cthulhuTransform[cthulhuImageNumber].localScale = temp;
+        cthulhuTransform[cthulhuImageNumber].localScale = new Vector3(1 + (level * 0.1f), 1 + (level * 0.1f), 1);
 
 
 
@@ -1328,13 +1321,11 @@ public class Stats : MonoBehaviour
         tradeGemsForFossilsCount += 1;
         tradeGemsForFossilsAmount += zooTotalSellPrice;
         saveLoad.SellZoo();
-        string EventCreationName;
-        EventCreationName = "Doubled Fossils";
         var eventCategoryVar = new Dictionary<string, object>();
         eventCategoryVar.Add("Fossils Earned", zooTotalSellPrice * 2f);
 
 
-        Analytics.CustomEvent(EventCreationName, eventCategoryVar);
+        Analytics.CustomEvent("Doubled Fossils", eventCategoryVar);
         challenge.doubleFossilsBool = true;
     }
 
@@ -1377,119 +1368,89 @@ public class Stats : MonoBehaviour
 
     public void RareIAPPurchaseFromPopUp()
     {
-        string EventCreationName;
-        EventCreationName = "Rare Pack From Pop Up";
-
         var eventCategoryVar = new Dictionary<string, object>();
         eventCategoryVar.Add("Animals Unlocked Once", animalsUnlockedOnce);
         
 
-        Analytics.CustomEvent(EventCreationName, eventCategoryVar);
+        Analytics.CustomEvent("Rare Pack From Pop Up", eventCategoryVar);
     }
 
     public void EpicIAPPurchaseFromPopUp()
     {
-        string EventCreationName;
-        EventCreationName = "Epic Pack From Pop Up";
-
         var eventCategoryVar = new Dictionary<string, object>();
         eventCategoryVar.Add("Animals Unlocked Once", animalsUnlockedOnce);
         
 
-        Analytics.CustomEvent(EventCreationName, eventCategoryVar);
+        Analytics.CustomEvent("Epic Pack From Pop Up", eventCategoryVar);
     }
 
 
     public void NotificationsYesAnalytic()
     {
-        string EventCreationName;
-        EventCreationName = "Notifications Yes";
-
         var eventCategoryVar = new Dictionary<string, object>();
         eventCategoryVar.Add("Animals Unlocked Once", animalsUnlockedOnce);
         
 
-        Analytics.CustomEvent(EventCreationName, eventCategoryVar);
+        Analytics.CustomEvent("Notifications Yes", eventCategoryVar);
     }
     public void NotificationsNoAnalytic()
     {
-        string EventCreationName;
-        EventCreationName = "Notifications No";
-
         var eventCategoryVar = new Dictionary<string, object>();
         eventCategoryVar.Add("Animals Unlocked Once", animalsUnlockedOnce);
         
 
-        Analytics.CustomEvent(EventCreationName, eventCategoryVar);
+        Analytics.CustomEvent("Notifications No", eventCategoryVar);
     }
 
     public void OpenZooAnalytic()
     {
-        string EventCreationName;
-        EventCreationName = "Zoo Opened";
-
         var eventCategoryVar = new Dictionary<string, object>();
         eventCategoryVar.Add("Animals Unlocked Once", animalsUnlockedOnce);
         
 
-        Analytics.CustomEvent(EventCreationName, eventCategoryVar);
+        Analytics.CustomEvent("Zoo Opened", eventCategoryVar);
     }
 
     public void CheaterAnalytic()
     {
-        string EventCreationName;
-        EventCreationName = "Cheater";
-
         var eventCategoryVar = new Dictionary<string, object>();
         eventCategoryVar.Add("Animals Unlocked Once", animalsUnlockedOnce);
         
 
-        Analytics.CustomEvent(EventCreationName, eventCategoryVar);
+        Analytics.CustomEvent("Cheater", eventCategoryVar);
     }
 
     public void RareSpeciesUnlockedAnalytic()
     {
-        string EventCreationName;
-        EventCreationName = "Rare Species Unlocked";
-
         var eventCategoryVar = new Dictionary<string, object>();
         eventCategoryVar.Add("Animals Unlocked Once", animalsUnlockedOnce);
         
 
-        Analytics.CustomEvent(EventCreationName, eventCategoryVar);
+        Analytics.CustomEvent("Rare Species Unlocked", eventCategoryVar);
     }
     public void EpicSpeciesUnlockedAnalytic()
     {
-        string EventCreationName;
-        EventCreationName = "Epic Species Unlocked";
-
         var eventCategoryVar = new Dictionary<string, object>();
         eventCategoryVar.Add("Animals Unlocked Once", animalsUnlockedOnce);
         
 
-        Analytics.CustomEvent(EventCreationName, eventCategoryVar);
+        Analytics.CustomEvent("Epic Species Unlocked", eventCategoryVar);
     }
     public void LegendarySpeciesUnlockedAnalytic()
     {
-        string EventCreationName;
-        EventCreationName = "Legendary Species Unlocked";
-
         var eventCategoryVar = new Dictionary<string, object>();
         eventCategoryVar.Add("Animals Unlocked Once", animalsUnlockedOnce);
         
 
-        Analytics.CustomEvent(EventCreationName, eventCategoryVar);
+        Analytics.CustomEvent("Legendary Species Unlocked", eventCategoryVar);
     }
     public void GemsPurchaseFromNotEnoughGemsPanelAnalytic()
     {
-        string EventCreationName;
-        EventCreationName = "Not Enough Gems Panel Purchase";
-
         var eventCategoryVar = new Dictionary<string, object>();
         eventCategoryVar.Add("Animals Unlocked Once", animalsUnlockedOnce);
         
 
-        Analytics.CustomEvent(EventCreationName, eventCategoryVar);
+        Analytics.CustomEvent("Not Enough Gems Panel Purchase", eventCategoryVar);
     }
 
     public void InputFieldCheck()
