@@ -488,17 +488,16 @@ public class UIManager : MonoBehaviour {
 	    if (Stats.zoosSold < 199) {
 		    for (int i = 0; i <= Stats.zoosSold-1; i++) {
 			    stats.pastZooTextPanel[i].SetActive(true);
-			    stats.pastZooDateText[i].text = string.Empty + stats.pastZooSellDate[i].Date;
+			    stats.pastZooDateText[i].text = "" + stats.pastZooSellDate[i].Date;
 			    stats.pastZooValueText[i].text = "$ " + NumberConverter.Instance.GetNumberIntoString(stats.pastZooValue[i], false, false);
 		    }
 	    } else if (Stats.zoosSold >= 199) {
 		    // From 199 sales on, the start index is zoosSold minus 199, and the loop then runs to
 		    // the end of pastZooTextPanel. For example, 205 sales start at index 6. The stats
 		    // arrays must be at least pastZooTextPanel.Length long.
-		    int x = Stats.zoosSold-199;
-		    for (int i = x; i <= stats.pastZooTextPanel.Length-1; i++) {
+		    for (int i = Stats.zoosSold-199; i <= stats.pastZooTextPanel.Length-1; i++) {
 			    stats.pastZooTextPanel[i].SetActive(true);
-			    stats.pastZooDateText[i].text = string.Empty + stats.pastZooSellDate[i].Date;
+			    stats.pastZooDateText[i].text = "" + stats.pastZooSellDate[i].Date;
 			    stats.pastZooValueText[i].text = "$ " + NumberConverter.Instance.GetNumberIntoString(stats.pastZooValue[i], false, false);
 		    }
 	    }
